@@ -49,7 +49,7 @@ public class AdmobAds : MonoBehaviour
     /// </summary>
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
-
+        PlayerRManager.player.setCoins(PlayerRManager.player.coins + 5000);
         if (Application.loadedLevel == 0)
         {
             ShowMessage.msg.showMsg("Get 5000 Coins!");

@@ -401,8 +401,7 @@ public class StoreFps1 : MonoBehaviour
 			// Level buttons are named "Level" followed by a number from 1 to levelCount. The
 			// absolute level is slot + 16 * page, so slot 3 on page 1 is level 19. A level is
 			// selected only if it is not beyond the unlocked level for the current mode and map,
-			// which is 1-based in curMapIndex. The ad and start sequence below runs even when the
-			// level is locked.
+			// which is 1-based in curMapIndex.
 			if (btnName.StartsWith("Level"))
 			{
 				int levelIndex = int.Parse(btnName.Replace("Level", string.Empty));
@@ -446,14 +445,14 @@ public class StoreFps1 : MonoBehaviour
 						break;
 					}
 					this.ShowLevel(true);
-				}
-				if (Ads.HasPlayedGame)
-				{
-					Ads.ads.showAllAds(new Action(this.StartGameDeleay));
-				}
-				else
-				{
-					Ads.ads.showAdMobInterstitialOnly(new Action(this.StartGameDeleay));
+					if (Ads.HasPlayedGame)
+					{
+						Ads.ads.showAllAds(new Action(this.StartGameDeleay));
+					}
+					else
+					{
+						Ads.ads.showAdMobInterstitialOnly(new Action(this.StartGameDeleay));
+					}
 				}
 			}
 			else if (btnName.StartsWith("WeaponW"))

@@ -1,0 +1,8 @@
+public enum GameMode
+{
+	LevelMode,
+	BreakBomb,
+	HostageRescue,
+	CompetitiveMode,
+	ZombieMode
+}

@@ -1,0 +1,4 @@
+public class GameStringR
+{
+	public static string cantBuyBullet = "Buy this weapon first!";
+}

@@ -1,0 +1,4 @@
+public class HostageRescueModeManager
+{
+	public static int curSelectLevel = 1;
+}

@@ -1,0 +1,4 @@
+public class ZombieQModeManager
+{
+	public static int curSelectLevel = 1;
+}
