@@ -7,6 +7,8 @@ using UnityEngine;
 /// </summary>
 public class ModeManagerR
 {
+	// No mode button sets CompetitiveMode, so it is the mode the level screen first shows, with its
+	// enemy count and AI settings.
 	public GameMode curMode = GameMode.CompetitiveMode;
 
 	public void setCurMode(GameMode mode)
