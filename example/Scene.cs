@@ -222,7 +222,7 @@ public static class Scene
 	/// <summary>The one visible T named name, or ending in "/name" with its parents; else null.</summary>
 	public static T Find<T>(string name) where T : class
 	{
-		T[] found = Engine.objects.Where(o => o.activeInHierarchy && (Scene.Path(o) == name || Scene.Path(o).EndsWith("/" + name))).Select(o => o.GetComponent<T>()).Where(c => c != null).ToArray();
+		T[] found = Engine.objects.Where(o => o.activeInHierarchy && ("/" + Scene.Path(o)).EndsWith("/" + name)).Select(o => o.GetComponent<T>()).Where(c => c != null).ToArray();
 		return found.Length == 1 ? found[0] : null;
 	}
 
