@@ -771,7 +771,10 @@ public class StoreFps1 : MonoBehaviour
 	public void ShowLevel(bool bSelectedLevel)
 	{
 		this.coinss.text = string.Empty + PlayerRManager.player.coins;
-		this.preState = GameR.gameState;
+		if (GameR.gameState != GameState.LEVEL)
+		{
+			this.preState = GameR.gameState;
+		}
 		this.ShowMode();
 		if (GameR.gameState != GameState.LEVEL)
 		{
