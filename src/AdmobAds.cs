@@ -281,6 +281,7 @@ public class AdmobAds : MonoBehaviour
     {
 
         // Initialize an InterstitialAd.
+        interstitial?.Destroy();
         interstitial = new InterstitialAd(INTERSID);
 
         // Create an empty ad request.
@@ -297,6 +298,7 @@ public class AdmobAds : MonoBehaviour
 
 
         // Initialize an InterstitialAd.
+        interstitial2?.Destroy();
         interstitial2 = new InterstitialAd(INTERSID);
 
         // Create an empty ad request.
@@ -313,6 +315,7 @@ public class AdmobAds : MonoBehaviour
 
 
         // Initialize an InterstitialAd.
+        interstitial0?.Destroy();
         interstitial0 = new InterstitialAd(INTERSID);
 
         // Create an empty ad request.

@@ -79,6 +79,13 @@ namespace GoogleMobileAds.Api
 			Debug.Log("Ad: interstitial shown");
 			Engine.After(InterstitialAd.showSeconds, () => this.OnAdClosed?.Invoke(this, EventArgs.Empty));
 		}
+
+		/// <summary>Releases the ad: its handlers are dropped.</summary>
+		public void Destroy()
+		{
+			this.OnAdLoaded = null;
+			this.OnAdClosed = null;
+		}
 	}
 
 	public class Reward : EventArgs
