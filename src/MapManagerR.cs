@@ -89,8 +89,8 @@ public class MapManagerR
 		this.maps.Add(map4);
 
 		MapR map5 = new MapR();
-		map5.setName("map4");
-		map5.setIndex(3);
+		map5.setName("map5");
+		map5.setIndex(4);
 		map5.setPrice(21000);
 		map5.setSpriteName("map4t");
 		map5.setActive(true);
@@ -99,8 +99,8 @@ public class MapManagerR
 		this.maps.Add(map5);
 
 		MapR map6 = new MapR();
-		map6.setName("map4");
-		map6.setIndex(3);
+		map6.setName("map6");
+		map6.setIndex(5);
 		map6.setPrice(21000);
 		map6.setSpriteName("map4t");
 		map6.setActive(true);
@@ -109,8 +109,8 @@ public class MapManagerR
 		this.maps.Add(map6);
 
 		MapR map7 = new MapR();
-		map7.setName("map4");
-		map7.setIndex(3);
+		map7.setName("map7");
+		map7.setIndex(6);
 		map7.setPrice(21000);
 		map7.setSpriteName("map4t");
 		map7.setActive(true);
