@@ -771,13 +771,10 @@ public class StoreFps1 : MonoBehaviour
 	public void ShowLevel(bool bSelectedLevel)
 	{
 		this.coinss.text = string.Empty + PlayerRManager.player.coins;
-		if (GameR.gameState != GameState.LEVEL)
-		{
-			this.preState = GameR.gameState;
-		}
 		this.ShowMode();
 		if (GameR.gameState != GameState.LEVEL)
 		{
+			this.preState = GameR.gameState;
 			this.storeFps1.PlayBack();
 			this.mapFps1.PlayForward();
 			if (GameR.gameState == GameState.WEAPON)
