@@ -39,7 +39,7 @@ public class AdmobAds : MonoBehaviour
     {
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         // Subscribed to OnAdRewarded, so the handler runs when the reward is earned.
-        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         AdRequest request = new AdRequest.Builder().Build();
         // Load the rewarded video ad with the request.
         rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
@@ -47,7 +47,7 @@ public class AdmobAds : MonoBehaviour
     /// <summary>
     /// Refreshes the store in scene 0 and the play UI elsewhere, then requests the next video.
     /// </summary>
-    public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
+    public void HandleRewardBasedVideoRewarded(object sender, EventArgs args)
     {
         PlayerRManager.player.setCoins(PlayerRManager.player.coins + 5000);
         if (Application.loadedLevel == 0)
@@ -90,7 +90,6 @@ public class AdmobAds : MonoBehaviour
         // Catching here lets Start go on to load interstitials and the video.
         try
         {
-            string BANNERID = AdsIds.admobBannerId;
             _bannerView = new BannerView(BANNERID, AdSize.Banner, AdPosition.BottomLeft);
 
 
@@ -267,7 +266,7 @@ public class AdmobAds : MonoBehaviour
     /// <summary>
     /// Attached only to the first slot. It acts only once, while Ads.bFirst is set.
     /// </summary>
-    public void HandleInterstitialLoaded2(object sender, EventArgs args)
+    public void HandleInterstitialLoaded(object sender, EventArgs args)
     {
         if (Ads.bFirst)
         {
@@ -288,8 +287,8 @@ public class AdmobAds : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         // Load the interstitial with the request.
         interstitial.LoadAd(request);
-        interstitial.OnAdLoaded += HandleInterstitialLoaded2;
-        interstitial.OnAdClosed += HandleOnAdOpened;
+        interstitial.OnAdLoaded += HandleInterstitialLoaded;
+        interstitial.OnAdClosed += HandleOnAdClosed;
 
 
     }
@@ -305,7 +304,7 @@ public class AdmobAds : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         // Load the interstitial with the request.
         interstitial2.LoadAd(request);
-        interstitial2.OnAdClosed += HandleOnAdOpened;
+        interstitial2.OnAdClosed += HandleOnAdClosed;
 
 
 
@@ -322,7 +321,7 @@ public class AdmobAds : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         // Load the interstitial with the request.
         interstitial0.LoadAd(request);
-        interstitial0.OnAdClosed += HandleOnAdOpened;
+        interstitial0.OnAdClosed += HandleOnAdClosed;
 
 
 
@@ -375,7 +374,7 @@ public class AdmobAds : MonoBehaviour
     /// Attached to OnAdClosed of every slot. It acts only while a show is still pending, so the
     /// action runs once whether the close or the timeout comes first.
     /// </summary>
-    public void HandleOnAdOpened(object sender, EventArgs args)
+    public void HandleOnAdClosed(object sender, EventArgs args)
     {
 
         if (bShowAdmobIng)
@@ -386,7 +385,7 @@ public class AdmobAds : MonoBehaviour
 
                 bShowAdmobIng = false;
                 OnEventTrg();
-                Debug.Log("HandleOnAdOpened +OnEventTrg");
+                Debug.Log("HandleOnAdClosed +OnEventTrg");
             }
         }
     }
