@@ -8,8 +8,8 @@ public class StoreFps1 : MonoBehaviour
 	private void Awake()
 	{
 		StoreFps1.bStartScene = false;
-		this.wpScaleX = this.weapon.localSize.x / (float)this.weapon.atlas.GetSprite("AK47").width;
-		this.wpScaleY = this.weapon.localSize.y / (float)this.weapon.atlas.GetSprite("AK47").height;
+		this.wpScaleX = this.weapon.localSize.x / this.weapon.atlas.GetSprite("AK47").width;
+		this.wpScaleY = this.weapon.localSize.y / this.weapon.atlas.GetSprite("AK47").height;
 		StoreFps1.storeScript = this;
 		// The slider and GameR.sensitivityValue are linked by value = slider * 0.5 - 0.1 and its
 		// inverse (slider + 0.1) * 2, used in SensitivityChange. Example: a sensitivity of 1.2
@@ -40,8 +40,7 @@ public class StoreFps1 : MonoBehaviour
 			return;
 		}
 		StoreFps1.bStartScene = true;
-		GameMode curMode = GameR.modeManager.curMode;
-		switch (curMode)
+		switch (GameR.modeManager.curMode)
 		{
 		case GameMode.BreakBomb:
 			LevelInfoFps1.levelInfoFps1.ShowLevelInfo(true);
@@ -97,29 +96,29 @@ public class StoreFps1 : MonoBehaviour
 			for (int i = 0; i < 5; i++)
 			{
 				PlayerRManager.player.getCTJ(i + 1);
-				if ((float)maxLevel < (float)PlayerRManager.player.CWin * 0.3f)
+				if (maxLevel < PlayerRManager.player.CWin * 0.3f)
 				{
-					maxLevel = (int)((float)PlayerRManager.player.CWin * 0.3f);
+					maxLevel = (int)(PlayerRManager.player.CWin * 0.3f);
 				}
-				int bombBreakModeLevel = GameR.modeManager.getBombBreakModeLevel(i);
-				if (maxLevel < bombBreakModeLevel)
+				int modeLevel = GameR.modeManager.getBombBreakModeLevel(i);
+				if (maxLevel < modeLevel)
 				{
-					maxLevel = bombBreakModeLevel;
+					maxLevel = modeLevel;
 				}
-				bombBreakModeLevel = GameR.modeManager.getHostageRescueModeLevel(i);
-				if (maxLevel < bombBreakModeLevel)
+				modeLevel = GameR.modeManager.getHostageRescueModeLevel(i);
+				if (maxLevel < modeLevel)
 				{
-					maxLevel = bombBreakModeLevel;
+					maxLevel = modeLevel;
 				}
-				bombBreakModeLevel = GameR.modeManager.getLevelModeLevel(i);
-				if (maxLevel < bombBreakModeLevel)
+				modeLevel = GameR.modeManager.getLevelModeLevel(i);
+				if (maxLevel < modeLevel)
 				{
-					maxLevel = bombBreakModeLevel;
+					maxLevel = modeLevel;
 				}
-				bombBreakModeLevel = GameR.modeManager.getZombieModeLevel(i);
-				if (maxLevel < bombBreakModeLevel)
+				modeLevel = GameR.modeManager.getZombieModeLevel(i);
+				if (maxLevel < modeLevel)
 				{
-					maxLevel = bombBreakModeLevel;
+					maxLevel = modeLevel;
 				}
 			}
 			U3dCallAndroid.ShowAchievementsRequested(maxLevel);
@@ -199,11 +198,11 @@ public class StoreFps1 : MonoBehaviour
 			// interstitial. In both cases the start of the level is passed in as the callback.
 			if (Ads.HasPlayedGame)
 			{
-				Ads.ads.showAllAds(new Action(this.StartGameDelay2));
+				Ads.ads.showAllAds(this.StartGameDelay2);
 			}
 			else
 			{
-				Ads.ads.showAdMobInterstitialOnly(new Action(this.StartGameDelay2));
+				Ads.ads.showAdMobInterstitialOnly(this.StartGameDelay2);
 			}
 			break;
 		case "mission01":
@@ -235,48 +234,48 @@ public class StoreFps1 : MonoBehaviour
 		}
 		case "mission04":
 		{
-			MapR mapByIndex2 = GameR.mapManager.GetMapByIndex(3);
-			if (mapByIndex2.active)
+			MapR mapByIndex = GameR.mapManager.GetMapByIndex(3);
+			if (mapByIndex.active)
 			{
 				GameR.mapManager.SetCurMapIndex(4);
 				this.ShowLevel(false);
 			}
-			else if (Shop.Buy(1, mapByIndex2.price) > 0)
+			else if (Shop.Buy(1, mapByIndex.price) > 0)
 			{
 				GameR.mapManager.SetCurMapIndex(4);
-				mapByIndex2.setActive(true);
+				mapByIndex.setActive(true);
 				this.ShowLevel(false);
 			}
 			break;
 		}
 		case "mission05":
 		{
-			MapR mapByIndex3 = GameR.mapManager.GetMapByIndex(4);
-			if (mapByIndex3.active)
+			MapR mapByIndex = GameR.mapManager.GetMapByIndex(4);
+			if (mapByIndex.active)
 			{
 				GameR.mapManager.SetCurMapIndex(5);
 				this.ShowLevel(false);
 			}
-			else if (Shop.Buy(1, mapByIndex3.price) > 0)
+			else if (Shop.Buy(1, mapByIndex.price) > 0)
 			{
 				GameR.mapManager.SetCurMapIndex(5);
-				mapByIndex3.setActive(true);
+				mapByIndex.setActive(true);
 				this.ShowLevel(false);
 			}
 			break;
 		}
 		case "mission06":
 		{
-			MapR mapByIndex4 = GameR.mapManager.GetMapByIndex(5);
-			if (mapByIndex4.active)
+			MapR mapByIndex = GameR.mapManager.GetMapByIndex(5);
+			if (mapByIndex.active)
 			{
 				GameR.mapManager.SetCurMapIndex(6);
 				this.ShowLevel(false);
 			}
-			else if (Shop.Buy(1, mapByIndex4.price) > 0)
+			else if (Shop.Buy(1, mapByIndex.price) > 0)
 			{
 				GameR.mapManager.SetCurMapIndex(6);
-				mapByIndex4.setActive(true);
+				mapByIndex.setActive(true);
 				this.ShowLevel(false);
 			}
 			break;
@@ -311,19 +310,19 @@ public class StoreFps1 : MonoBehaviour
 		}
 		case "BuyClipBtn":
 		{
-			WeaponR weapon2 = GameR.weaponManager.GetWeapon(this.curWp);
-			if (!weapon2.active)
+			WeaponR weapon = GameR.weaponManager.GetWeapon(this.curWp);
+			if (!weapon.active)
 			{
 				ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
 				return;
 			}
-			int clipPrice = weapon2.getClipPrice();
+			int clipPrice = weapon.getClipPrice();
 			// Asks for 5 clips. Buy returns how many were actually paid for, which may be fewer,
 			// and only that many are added. ShowWp shows the price of 5 clips to match.
 			int boughtClips = Shop.Buy(5, clipPrice);
 			if (boughtClips > 0)
 			{
-				weapon2.setClips(weapon2.clips + boughtClips, false);
+				weapon.setClips(weapon.clips + boughtClips, false);
 				this.ShowWp();
 				GameR.gameSoundRes.PlayBuyBullet();
 			}
@@ -387,14 +386,14 @@ public class StoreFps1 : MonoBehaviour
 		}
 		case "Map1Mode2":
 		{
-			int mapNumber2 = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
-			U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getZombieModeLevel(mapNumber2 - 1), 6 + mapNumber2);
+			int mapNumber = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
+			U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getZombieModeLevel(mapNumber - 1), 6 + mapNumber);
 			break;
 		}
 		case "Map1Mode3":
 		{
-			int mapNumber3 = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
-			U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getBombBreakModeLevel(mapNumber3 - 1), 12 + mapNumber3);
+			int mapNumber = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
+			U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getBombBreakModeLevel(mapNumber - 1), 12 + mapNumber);
 			break;
 		}
 		default:
@@ -447,11 +446,11 @@ public class StoreFps1 : MonoBehaviour
 					this.ShowLevel(true);
 					if (Ads.HasPlayedGame)
 					{
-						Ads.ads.showAllAds(new Action(this.StartGameDeleay));
+						Ads.ads.showAllAds(this.StartGameDeleay);
 					}
 					else
 					{
-						Ads.ads.showAdMobInterstitialOnly(new Action(this.StartGameDeleay));
+						Ads.ads.showAdMobInterstitialOnly(this.StartGameDeleay);
 					}
 				}
 			}
@@ -727,8 +726,7 @@ public class StoreFps1 : MonoBehaviour
 
 	public void ShowMode()
 	{
-		GameMode curMode = GameR.modeManager.curMode;
-		switch (curMode)
+		switch (GameR.modeManager.curMode)
 		{
 		case GameMode.LevelMode:
 			this.ShowSelectedMode(1);
@@ -838,8 +836,7 @@ public class StoreFps1 : MonoBehaviour
 				resultLabel.text = string.Empty + mapByIndex.price;
 			}
 		}
-		GameMode curMode = GameR.modeManager.curMode;
-		switch (curMode)
+		switch (GameR.modeManager.curMode)
 		{
 		case GameMode.ZombieMode:
 		case GameMode.LevelMode:
@@ -876,9 +873,9 @@ public class StoreFps1 : MonoBehaviour
 		{
 			// Level numbers are 1-based. Page 2, slot index 0 gives 2 * 16 + 0 + 1 = 33.
 			int levelNumber = this.curPage * this.levelCount + i + 1;
-			UILabel uilabel = this.level.FindChild("Level" + (i + 1)).FindChild("Num1").GetComponent<UILabel>();
-			uilabel.text = string.Empty + levelNumber;
-			UISprite uisprite = this.level.FindChild("Level" + (i + 1)).FindChild("Background").GetComponent<UISprite>();
+			UILabel numLabel = this.level.FindChild("Level" + (i + 1)).FindChild("Num1").GetComponent<UILabel>();
+			numLabel.text = string.Empty + levelNumber;
+			UISprite background = this.level.FindChild("Level" + (i + 1)).FindChild("Background").GetComponent<UISprite>();
 			Transform star1 = this.level.FindChild("Level" + (i + 1)).FindChild("Stars1");
 			Transform star2 = this.level.FindChild("Level" + (i + 1)).FindChild("Stars2");
 			Transform star3 = this.level.FindChild("Level" + (i + 1)).FindChild("Stars3");
@@ -903,8 +900,8 @@ public class StoreFps1 : MonoBehaviour
 			Debug.Log("modelevelmodelevelmodelevelmodelevelmodelevel:" + unlockedLevel);
 			if (unlockedLevel >= levelNumber)
 			{
-				uilabel.gameObject.SetActive(true);
-				uisprite.color = Color.green;
+				numLabel.gameObject.SetActive(true);
+				background.color = Color.green;
 				int stars = GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex - 1, levelNumber);
 				switch (stars)
 				{
@@ -932,8 +929,8 @@ public class StoreFps1 : MonoBehaviour
 			}
 			else
 			{
-				uilabel.gameObject.SetActive(true);
-				uisprite.color = Color.white;
+				numLabel.gameObject.SetActive(true);
+				background.color = Color.white;
 				star1.gameObject.SetActive(false);
 				star2.gameObject.SetActive(false);
 				star3.gameObject.SetActive(false);
@@ -983,7 +980,7 @@ public class StoreFps1 : MonoBehaviour
 			Debug.Log("curSelectLevelcurSelectLevelcurSelectLevelcurSelectLevel:" + this.curSelectLevel);
 			if (this.curSelectLevel == levelNumber)
 			{
-				uisprite.color = Color.yellow;
+				background.color = Color.yellow;
 			}
 		}
 	}
@@ -1096,7 +1093,7 @@ public class StoreFps1 : MonoBehaviour
 	{
 		this.eCount.text = string.Empty + GangsterQModeManager.eCount;
 		// GangsterQModeManager.ai is stored as 0..100, and the slider uses 0..1.
-		this.eAiSlider.value = (float)GangsterQModeManager.ai / 100f;
+		this.eAiSlider.value = GangsterQModeManager.ai / 100f;
 	}
 
 	public void AiSliderChange()
