@@ -6,7 +6,7 @@ public class MapManagerR
 {
 	private GameResR gameRes;
 
-	private int curMapIndex1 = 1;
+	private int _curMapIndex = 1;
 
 	public MapR curUnlockMap;
 
@@ -20,8 +20,8 @@ public class MapManagerR
 
 	public int curMapIndex
 	{
-		get { return this.curMapIndex1; }
-		set { this.curMapIndex1 = value; }
+		get { return this._curMapIndex; }
+		set { this._curMapIndex = value; }
 	}
 
 	public void SetCurMapIndex(int cmi)
@@ -129,11 +129,11 @@ public class MapManagerR
 
 	public void ClearAllMaps()
 	{
-		GameObject[] bocks = GameObject.FindGameObjectsWithTag("MAP");
-		foreach (GameObject obj in bocks)
+		GameObject[] mapObjs = GameObject.FindGameObjectsWithTag("MAP");
+		foreach (GameObject obj in mapObjs)
 		{
 			// Unity destroys these at the end of the frame, so they can still be found until then.
-			UnityEngine.Object.Destroy(obj.gameObject);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 
